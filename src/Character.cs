@@ -385,5 +385,7 @@ public class Character
 
         CurAttack = Data.Attack + (ulong)m_CurLevel * (ulong)Data.AttackGoUp;
         Durability = Data.Durability + m_CurLevel / 20;
+
+        if (GameMessage.MowangLevelHandler != null) GameMessage.MowangLevelHandler(m_CurLevel);
     }
 }

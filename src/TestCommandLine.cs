@@ -46,7 +46,7 @@ public class TestCommandLine : Singleton<TestCommandLine>
     public bool CommandLine(string content)
     {
         // Checked before lowercasing, so the window name keeps its case. It is outside the if/else
-        // chain below, so after opening a window the method still returns false.
+        // chain below, so it returns true itself once the window is handled.
         if (content.StartsWith("popwindow"))
         {
             string[] strArray = content.Split(' ');
@@ -59,6 +59,7 @@ public class TestCommandLine : Singleton<TestCommandLine>
             {
                 Singleton<UiManager>.Instance.PopUpWnd(windowName);
             }
+            return true;
         }
         // An empty char array makes TrimEnd and TrimStart remove whitespace.
         content = content.ToLower().TrimEnd(new char[0]).TrimStart(new char[0]);
