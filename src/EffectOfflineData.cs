@@ -170,7 +170,7 @@ public class EffectOfflineData : OfflineData
     /// </summary>
     public override void ResetProperties(bool recoverPos = true)
     {
-        base.ResetProperties();
+        base.ResetProperties(recoverPos);
         try
         {
             {

@@ -68,6 +68,10 @@ public class EngineScriptTests : GameTestBase
         Assert.Equal(0.5f, particle.startRotation);
         Assert.True(particle.isPlaying);
         Assert.Equal(new Vector2(10, 20), rect.sizeDelta);
+
+        particle.transform.localPosition = new Vector3(3, 0, 0);
+        effect.ResetProperties(false);
+        Assert.Equal(new Vector3(3, 0, 0), particle.transform.localPosition);
     }
 
     [Fact]

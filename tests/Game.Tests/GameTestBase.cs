@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using LitJson;
+using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -41,5 +43,23 @@ public abstract class GameTestBase
             Console.SetError(error);
         }
         return writer.ToString();
+    }
+
+    protected static string SavePath
+    {
+        get
+        {
+            return Path.Combine(Application.persistentDataPath, "GlobalArchive.json");
+        }
+    }
+
+    protected static GlobalArchive ReadSave()
+    {
+        return JsonMapper.ToObject<GlobalArchive>(File.ReadAllText(SavePath));
+    }
+
+    protected static Archieve FindArchieve(int id)
+    {
+        return GamePlayManager.Instance.AllArchieveList.Find(a => a.Data.Id == id);
     }
 }
