@@ -31,7 +31,7 @@ public class CharacterTests : GameTestBase
         Assert.Equal(5, (int)character.m_CurLevel);
         Assert.Equal(50UL, GamePlayManager.Instance.Gold);
         Assert.Equal(25UL, character.CurAttack);
-        Archieve mowang = GamePlayManager.Instance.AllArchieveList.Find(a => a.Data.Cond == 7);
+        Archieve mowang = FindArchieve(3);
         Assert.Equal(5, mowang.CurPlan);
         Assert.True(mowang.IsFinish());
     }
