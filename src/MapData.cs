@@ -21,11 +21,9 @@ public class MapData : ExcelBase
 
     [XmlIgnore]
     private Dictionary<string, MapBase> m_AllMapDic = new Dictionary<string, MapBase>();
-    /// <summary>
-    /// No Clear here, so calling Init a second time throws on the keys it already holds.
-    /// </summary>
     public override void Init()
     {
+        m_AllMapDic.Clear();
         int count = MapSettingList.Count;
         for (int i = 0; i < count; i++)
         {

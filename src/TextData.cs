@@ -44,9 +44,11 @@ public class TextData : ExcelBase
                     item.Crc = Crc32.GetCrc32(item.Content.Replace("&", "&amp;").Replace("\r\n", "&#xA;").Replace("\n", "&#xA;").Replace("<", "&lt;").Replace(">", "&gt;"));
                 }
             }
-            // Every row goes into the CRC map, not just Crc rows, so two rows sharing a Crc
-            // (including two left at zero) make Add throw.
-            m_TextCrcDic.Add(item.Crc, item);
+            // Only Crc rows go into the CRC map; the other rows keep the default zero Crc.
+            if (item.ExtractType == ExtractLangueEnum.Crc)
+            {
+                m_TextCrcDic.Add(item.Crc, item);
+            }
         }
     }
 

@@ -43,7 +43,6 @@ public class ConfigTableTests : GameTestBase
         MapData map = Load<MapData>("<MapData><MapSettingList SceneName=\"Battle\" SceneFX=\"Snow\" /></MapData>");
         Assert.Equal("Snow", map.GetSetByName("Battle").SceneFX);
         Assert.Null(map.GetSetByName("battle"));
-        Assert.Throws<ArgumentException>(() => map.Init());
 
         TaskData task = Load<TaskData>("<TaskData><TaskList ParamID=\"1\" /><TaskList ParamID=\"2\" /></TaskData>");
         Assert.Equal(2, task.FindTaskList((TaskType)0)[1].ParamID);
@@ -97,10 +96,11 @@ public class ConfigTableTests : GameTestBase
         crcRow.Content = "a&b<c>\r\nd\ne";
         TextBase plainRow = new TextBase();
         plainRow.ID = 2;
-        plainRow.Crc = 8;
         plainRow.Content = "x";
+        TextBase secondPlainRow = new TextBase();
+        secondPlainRow.ID = 3;
         TextData text = new TextData();
-        text.TextList = new List<TextBase> { crcRow, plainRow };
+        text.TextList = new List<TextBase> { crcRow, plainRow, secondPlainRow };
 
         Application.isPlaying = false;
         try
@@ -116,10 +116,11 @@ public class ConfigTableTests : GameTestBase
         text.Init();
         Assert.Null(text.FindTextBaseByCrc(7));
         Assert.Same(crcRow, text.FindTextBaseByCrc(Crc32.GetCrc32("a&amp;b&lt;c&gt;&#xA;d&#xA;e")));
-        Assert.Same(plainRow, text.FindTextBaseByCrc(8));
+        Assert.Null(text.FindTextBaseByCrc(0));
         Assert.Same(plainRow, text.FindTextBaseById(2));
 
-        plainRow.Crc = crcRow.Crc;
+        plainRow.ExtractType = ExtractLangueEnum.Crc;
+        plainRow.Content = crcRow.Content;
         Assert.Throws<ArgumentException>(() => text.Init());
     }
 }
