@@ -61,8 +61,7 @@ public class TestCommandLine : Singleton<TestCommandLine>
             }
             return true;
         }
-        // An empty char array makes TrimEnd and TrimStart remove whitespace.
-        content = content.ToLower().TrimEnd(new char[0]).TrimStart(new char[0]);
+        content = content.ToLower().Trim();
         if (content.StartsWith("addgold"))
         {
             string[] strArray = content.Split(' ');
@@ -118,12 +117,10 @@ public class TestCommandLine : Singleton<TestCommandLine>
         }
         else if (content.StartsWith("addprob"))
         {
-            string[] strArray = content.Split(' ');
             BattleUi.TestProb = 100;
         }
         else if (content.StartsWith("monsterdeath"))
         {
-            string[] strArray = content.Split(' ');
             Singleton<BattleManager>.Instance.AllMonsterDeath();
         }
         else if (content.StartsWith("level"))
