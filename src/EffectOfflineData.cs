@@ -223,7 +223,7 @@ public class EffectOfflineData : OfflineData
         base.BindData();
         // Passing true also collects inactive children, so parts hidden at bind time are still
         // reset later.
-        m_RectTrs = base.gameObject.GetComponentsInChildren<RectTransform>(true);
+        m_RectTrs = gameObject.GetComponentsInChildren<RectTransform>(true);
         int length = m_RectTrs.Length;
         m_Pivot = new Vector2[length];
         m_AnchorMax = new Vector2[length];
@@ -239,15 +239,15 @@ public class EffectOfflineData : OfflineData
             m_SizeDelta[i] = rect.sizeDelta;
             m_AnchoredPosition3D[i] = rect.anchoredPosition3D;
         }
-        m_Particle = base.gameObject.GetComponentsInChildren<ParticleSystem>(true);
+        m_Particle = gameObject.GetComponentsInChildren<ParticleSystem>(true);
         m_ParticleRot = new float[m_Particle.Length];
         for (int i = 0; i < m_Particle.Length; i++)
         {
             m_ParticleRot[i] = m_Particle[i].startRotation;
         }
 
-        m_TrailRe = base.gameObject.GetComponentsInChildren<TrailRenderer>(true);
-        m_SkeleAnim = base.gameObject.GetComponentsInChildren<SkeletonAnimation>(true);
+        m_TrailRe = gameObject.GetComponentsInChildren<TrailRenderer>(true);
+        m_SkeleAnim = gameObject.GetComponentsInChildren<SkeletonAnimation>(true);
     }
 
     public override void Panuse(bool pause)

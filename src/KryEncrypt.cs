@@ -4,7 +4,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// <summary>
 /// 数据存储加密器
 /// </summary>
-public class KryEncrypt : object
+public class KryEncrypt
 {
     //
     // Summary:
